@@ -20,7 +20,7 @@ public class AugSoundController : MonoBehaviour {
         augAudio.loop = false;
         augAudio.playOnAwake = false;
         augAudio.clip = Shoot;
-        augAudio.volume = 1f;
+        augAudio.volume = ShootVolume;
 	}
 
 	// Update is called once per frame
